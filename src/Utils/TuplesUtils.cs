@@ -1,5 +1,5 @@
 using System;
-using BaseTypesUtils = NETSquirrel.Utils.TypesUtils.Base;
+using BaseTypesUtils = NETSquirrel.Utils.BaseTypesUtils;
 using static NETSquirrel.Helpers.RandomHelper;
 using NETSquirrel.Extensions;
 
