@@ -579,5 +579,20 @@ namespace NETSquirrel.Extensions
             Console.WriteLine((Int32)item);
             return item;
         }
+
+        /// <summary>
+        /// Writes a value to the console.
+        /// </summary>
+        /// <param name="item">
+        /// The value.
+        /// </param>
+        /// <returns>
+        /// The same value as that passed as the argument.
+        /// </returns>
+        public static String Print(this String item)
+        {
+            Console.Write(item);
+            return item;
+        }
     }
 }
