@@ -102,7 +102,7 @@ namespace NETSquirrel.Extensions
 			// remembered value is static, so it is shared by all callers and threads.
 			if (separator == null) separator = rememberedSeparator;
 			else rememberedSeparator = separator;
-			IEnumerableExtensions.Print<char>(separator, " ");
+			Console.Write(separator);
 			return obj;
 		}
 
@@ -136,7 +136,7 @@ namespace NETSquirrel.Extensions
 				var fieldInfos = type.GetFields(bindingFlags);
 				// If there are property infos and field infos at the same time.
 				if (propertyInfos.Any() && fieldInfos.Length > 0)
-					IEnumerableExtensions.Print<char>(delimiter, " ");
+					Console.Write(delimiter);
 				fieldInfos.PrintBy(x => $"{x.Name} = {x.GetValue(obj)}", delimiter);
 			}
 			return obj;
