@@ -118,8 +118,8 @@ namespace NETSquirrel.Extensions
 			Type type = obj.GetType();
 			// The lookup always finds at least Object.ToString, so the result is never null here.
 			MethodInfo toStringMethod = type.GetMethod("ToString", BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
-			// If ToString method is overridden, use it.
-			if (toStringMethod.DeclaringType == typeof(T)) Console.Write(obj);
+			// If ToString method is overridden by the object's own type or one of its bases, use it.
+			if (toStringMethod.DeclaringType != typeof(object) && toStringMethod.DeclaringType != typeof(ValueType)) Console.Write(obj);
 			// Otherwise calculate the object state manually.
 			else
 			{

@@ -27,6 +27,15 @@ namespace NETSquirrel.Tests
             public int Age = 3;
         }
 
+        private class Kitten : Cat
+        {
+        }
+
+        private struct Point
+        {
+            public int X;
+        }
+
         [Fact]
         public void DebugPrint_WritesPublicMembers()
         {
@@ -41,6 +50,15 @@ namespace NETSquirrel.Tests
             Assert.Equal("Name = Rex; Item[Int32] = ?; Age = 3", ConsoleCapture.Run(() => Assert.Same(dog, dog.DebugPrint("; "))));
             Assert.Equal("Name = Rex, Item[Int32] = ?, Age = 3, chip = 7\n", ConsoleCapture.Run(() => dog.DebugPrintLine(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, ", ")));
             Assert.Equal("a cat", ConsoleCapture.Run(() => new Cat().DebugPrint()));
+        }
+
+        [Fact]
+        public void DebugPrint_ChoosesByRuntimeTypeAndInheritedToString()
+        {
+            Assert.Equal("a cat", ConsoleCapture.Run(() => ((object)new Cat()).DebugPrint()));
+            Assert.Equal("a cat", ConsoleCapture.Run(() => new Kitten().DebugPrint()));
+            Assert.Equal("Name = Tweety Age = 3", ConsoleCapture.Run(() => ((object)new Bird()).DebugPrint()));
+            Assert.Equal("X = 4", ConsoleCapture.Run(() => new Point { X = 4 }.DebugPrint()));
         }
 
         [Fact]
