@@ -114,7 +114,7 @@ namespace NETSquirrel.Utils
         /// Only low &gt; high is rejected; equal bounds pass the check. With the defaults, the
         /// bounds are 0 and Int32.MaxValue.
         /// </summary>
-        public static int[,] CreateRandomIntMatrix(int rowsCount, int columnsCount, int low = 0, int high = (int)Int32.MaxValue)
+        public static int[,] CreateRandomIntMatrix(int rowsCount, int columnsCount, int low = 0, int high = Int32.MaxValue)
 			{
 				if (rowsCount < 0)
 				{
